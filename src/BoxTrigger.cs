@@ -105,7 +105,7 @@ public class BoxTrigger : MonoBehaviour {
 							GameObject j = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
 							
 							break;
-						case "DoubleSword":
+						case "DoulbeSword":
 							_boxTriggerEnemy.EnemyTakeDamage (25,contactPoint2D.point);
 							
 							GameObject k = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;

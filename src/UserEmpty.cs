@@ -111,10 +111,12 @@ public class UserEmpty{
 				initUser (id);
 			}
 		} else {
-			// This path never calls setID or setDate, so the next run still finds no stored ID and
-			// gets the new-account values again.
+			// Stores the ID and today's date, so the next run finds the account and the bonus waits
+			// for another day.
 			Debug.Log ("LOG: Tài khoan moi");
 			ID = id;
+			setID (id);
+			setDate (System.DateTime.Now.Day);
 			mLife = 5;
 			mDiamod = 500;
 			mHammer = 5;
