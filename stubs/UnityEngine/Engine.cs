@@ -63,6 +63,13 @@ namespace UnityEngine
 					co.Step();
 				}
 			}
+			EndFrame();
+		}
+
+		// The end of a frame: destroys, then a pending load. A click that the host plays between
+		// frames ends with it, as a button pressed during Unity's frame would.
+		public static void EndFrame()
+		{
 			foreach (Object o in destroying.ToArray()) {
 				Remove(o);
 			}
