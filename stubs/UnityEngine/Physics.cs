@@ -52,7 +52,6 @@ namespace UnityEngine
 	public struct RaycastHit2D
 	{
 		public Collider2D collider { get; internal set; }
-		public Vector2 point { get; internal set; }
 		public float distance { get; internal set; }
 		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
@@ -105,7 +104,7 @@ namespace UnityEngine
 				}
 				float t = Math.Max(0, -b - (float)Math.Sqrt(disc));
 				if (t <= distance && t < best.distance) {
-					best = new RaycastHit2D { collider = col, point = origin + d * t, distance = t };
+					best = new RaycastHit2D { collider = col, distance = t };
 				}
 			}
 			return best;
