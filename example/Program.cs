@@ -155,13 +155,12 @@ public static class Program
 		return go;
 	}
 
-	static Rigidbody2D Body(GameObject go, float mass, float drag)
+	static void Body(GameObject go, float mass, float drag)
 	{
 		Rigidbody2D rb = go.AddComponent<Rigidbody2D>();
 		rb.mass = mass;
 		rb.drag = drag;
 		rb.gravityScale = 0;
-		return rb;
 	}
 
 	// A tagged part with a body held to its owner's and a circle collider.

@@ -127,14 +127,9 @@ namespace UnityEngine
 
 		static void Remove(Object o)
 		{
-			if (o is GameObject go) {
-				go.transform.parent?.children.Remove(go.transform);
-				Gone(go);
-			} else if (o is Component c) {
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-				components.Remove(c);
-			}
+			GameObject go = (GameObject)o;
+			go.transform.parent?.children.Remove(go.transform);
+			Gone(go);
 		}
 
 		static void Gone(GameObject go)

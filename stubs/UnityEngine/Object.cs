@@ -168,18 +168,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool _enabled = true;
-		public bool enabled
-		{
-			get { return _enabled; }
-			set {
-				bool was = _enabled;
-				_enabled = value;
-				if (!was && value && gameObject.activeInHierarchy) {
-					Engine.Send(this, "OnEnable");
-				}
-			}
-		}
+		public bool enabled { get; set; } = true;
 	}
 
 	public class MonoBehaviour : Behaviour
