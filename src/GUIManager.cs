@@ -867,7 +867,7 @@ public class GUIManager : MonoBehaviour
                     {
                         UserEmpty.mLife--;
                         UserEmpty.SaveUser(UserEmpty.ID);
-                        resumePlay();
+                        Application.LoadLevel("GamePlay");
                     }
                 }
                 else

@@ -176,7 +176,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Lose_HeartsOrClockAtZeroCostALifeAndReplayOrResumeNeedALife()
+	public void Lose_HeartsOrClockAtZeroCostALifeAndReplayOrResumeNeedALifeThatCanBeBought()
 	{
 		Match();
 		UserEmpty.heartCurrent = 0;
@@ -196,6 +196,12 @@ public class JobTests
 		Assert.Contains("dialogs: dia_fail\n", Screen);
 		Assert.Contains("respawnTitle: Buy Heart! to respawn \n", Screen);
 		Assert.NotNull(GameObject.Find("btn_buy_failure"));
+		// A life bought there is spent at once on a new match.
+		Do("click GUIManager buyItemShop 6", "wait 5");
+		Assert.Contains("dialogs:\nTime: \n", Screen);
+		Assert.Contains("CountText: 3\n", Screen);
+		Assert.Equal(480, UserEmpty.mDiamod);
+		Assert.Equal(0, UserEmpty.mLife);
 	}
 
 	[Fact]
