@@ -31,7 +31,8 @@ public class AudioManager : MonoBehaviour {
         // Replaces any effectPlayer set in the Inspector with a new source on this object.
         effectPlayer = gameObject.AddComponent<AudioSource>();
         instance = this;
-		UtilsGame.setSound(true);
+		// Sound starts on for a new player; a choice saved earlier is kept.
+		UtilsGame.setSound(PlayerPrefs.GetInt("sound", 1) == 1);
 		if (UtilsGame.isSound()) {
 			audioEnabled = true;
 			// musicPlayer is optional here; with none assigned, music simply does not start.

@@ -357,8 +357,8 @@ public class GUIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Toggles music. The off icon and the stored sound flag are set true when music is being
-    /// stopped, false when it starts again.
+    /// Toggles music. The off icon is shown and the stored sound flag set false when music is being
+    /// stopped; they are reversed when it starts again.
     /// </summary>
     public void Sound(GameObject off)
     {
@@ -367,13 +367,13 @@ public class GUIManager : MonoBehaviour
             if (AudioManager.Instance.musicPlayer.isPlaying)
             {
                 off.SetActive(true);
-                UtilsGame.setSound(true);
+                UtilsGame.setSound(false);
                 AudioManager.Instance.stopMusic();
             }
             else
             {
                 off.SetActive(false);
-                UtilsGame.setSound(false);
+                UtilsGame.setSound(true);
                 AudioManager.Instance.playMusic();
             }
         }

@@ -46,6 +46,9 @@ public class JobTests
 		Assert.Contains("dialogs: dia_rate\n", Screen);
 		Assert.True(Engine.quit);
 		Engine.quit = false;
+		// Sound turned off stays off in the next scene.
+		Do("click GUIManager Sound SoundOff", "click GUIManager PlayGame", "wait 1");
+		Assert.False(AudioManager.Instance.musicPlayer.isPlaying);
 		Do("click GUIManager QuitAPPGame");
 		Assert.True(Engine.quit);
 	}
