@@ -665,8 +665,8 @@ public class GUIManager : MonoBehaviour
         //Item danh bai
         foreach (var item in _partManager.Items)
         {
-            // For ids 0–3 the chosen part is shown on each pass unless already used; any other id,
-            // the clock included, hides every part item instead.
+            // For ids 0–3 the chosen part is shown on each pass unless already used; the clock
+            // leaves the parts as they are, and any other id hides every part item instead.
             switch (id)
             {
                 case 0:
@@ -693,30 +693,35 @@ public class GUIManager : MonoBehaviour
                         _partManager.Items[id].SetActive(true);
                     }
                     break;
+                case 4:
+                    break;
                 default:
                     item.SetActive(false);
                     break;
             }
         }
-        // Once any weapon is in use, only the shield or the clock can still be taken, and this
-        // branch only sets the flag and hides the button; stock counts and the match time are left
-        // unchanged.
+        // Once any weapon is in use, only the shield or the clock can still be taken: its flag is
+        // set, its button hidden, its stock taken and saved, and the clock adds 30 seconds.
         if (IsUseHammer || IsUseSword || IsUseDSword)
         {
             if (!IsUseShield && id == 3)//Bang khien id=3
             {
                 IsUseShield = true;
                 Items[3].SetActive(false);
+                UserEmpty.mGiapSat--;
             }
             else if (!isClocked && id == 4)
             {
                 isClocked = true;
                 Items[4].SetActive(false);
+                UserEmpty.mClocked--;
+                TimeCount = TimeCount + 30;
             }
             else
             {
                 Debug.Log("Đã sử dụng một lần");
             }
+            UserEmpty.SaveUser(UserEmpty.ID);
         }
         else
         {

@@ -234,9 +234,11 @@ public class JobTests
 		Assert.DoesNotContain("txt_hammer", screen);
 		Assert.DoesNotContain("txt_double_sword", screen);
 		Assert.Contains("txt_shield: 3\ntxt_clock: 3\n", screen);
-		Do("click GUIManager UseItems 3");
+		Do("click GUIManager UseItems 3", "click GUIManager UseItems 4");
 		Assert.True(Find<GUIManager>().IsUseShield);
-		Assert.Equal(3, UserEmpty.mGiapSat);
+		Assert.Equal(2, PlayerPrefs.GetInt(UserEmpty.ID + "_GIAP"));
+		Assert.Equal(2, PlayerPrefs.GetInt(UserEmpty.ID + "_CLOCKED"));
+		Assert.True(Find<GUIManager>().TimeCount > 95);
 		Touch(2.1f, -1.3f);
 		Assert.Equal(820 - 30, Find<EnemyManager>().HealthEnemy);
 		Find<WeaponControl>().WeaponCountDownTime = 0.1f;
