@@ -120,10 +120,10 @@ public class BoxTrigger : MonoBehaviour {
 
 						}
 					}
-					// Runs for each tag the object does not carry. Force follows the horizontal
-					// joystick axis, so a released stick adds none. The hit object needs a
-					// Rigidbody2D.
-					if (collision2D.gameObject.tag !="Wall" && collision2D.gameObject.tag != tags)
+					// Runs once per contact, for the listed tag the object carries. Force follows
+					// the horizontal joystick axis, so a released stick adds none. The hit object
+					// needs a Rigidbody2D.
+					if (collision2D.gameObject.tag !="Wall" && collision2D.gameObject.tag == tags)
 					{
 						collision2D.gameObject.GetComponent<Rigidbody2D>().AddForce(Vector2.right * _playerManager._Force * ETCInput.GetAxis("Horizontal"));
 						

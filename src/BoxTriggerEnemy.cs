@@ -107,10 +107,9 @@ public class BoxTriggerEnemy : MonoBehaviour {
 							break;
 						}
 					}
-					// For every tag the object does not carry, force is added again, so an
-					// untagged non-wall body is pushed once per listed tag per contact. Wall
-					// pushes are skipped.
-					if (collision2D.gameObject.tag != "Wall" && collision2D.gameObject.tag != tag) {
+					// Force is added once per contact, for the listed tag the object carries.
+					// Wall pushes are skipped.
+					if (collision2D.gameObject.tag != "Wall" && collision2D.gameObject.tag == tag) {
 						// The push follows the joystick's horizontal axis, so with the stick
 						// centred the force is zero.
 						collision2D.gameObject.GetComponent<Rigidbody2D> ().AddForce (Vector2.right * Force * ETCInput.GetAxis ("Horizontal"));

@@ -159,7 +159,8 @@ public class JobTests
 		Assert.Equal(780 - 10, Find<EnemyManager>().HealthEnemy);
 		Assert.Equal(1545, UserEmpty.heartCurrent);
 		Do("wait 1");
-		Assert.True(Find<Control>().GetComponent<Rigidbody2D>().velocity.x > 1);
+		// The stick alone gives about 0.4 by now; the push adds about 0.16.
+		Assert.True(Find<Control>().GetComponent<Rigidbody2D>().velocity.x > 0.5f);
 	}
 
 	[Fact]
