@@ -116,9 +116,6 @@ public class AudioManager : MonoBehaviour {
     }
     public void SoundSuccessful() {
         if (soundSuccessful != null && this.enabled == true) {
-            // Each call adds another AudioSource and repoints effectPlayer to it, so later effects
-            // play through the newest source.
-            effectPlayer = gameObject.AddComponent<AudioSource>();
             effectPlayer.clip = soundSuccessful;
             effectPlayer.Play();
         }

@@ -924,9 +924,12 @@ public class GUIManager : MonoBehaviour
         Texture2D textFb2 = new Texture2D(128, 128, TextureFormat.DXT1, false);
         yield return url;
         Sprite sprite = new Sprite();
-        sprite = Sprite.Create(url.texture, new Rect(0, 0, url.texture.width, url.texture.height), new Vector2(0, 0)); //Provide coordinates
+        // Each read of url.texture makes a new texture, so it is read once.
+        Texture2D texture = url.texture;
+        sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0)); //Provide coordinates
         img.sprite = sprite;
         url.LoadImageIntoTexture(textFb2);
+        url.Dispose();
         Debug.Log("Working");
     }
     //Xac dinh scene

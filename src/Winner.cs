@@ -73,10 +73,13 @@ public class Winner : MonoBehaviour {
 		       
 		Sprite sprite = new Sprite();
 		// The sprite spans the whole downloaded texture, with its pivot at the bottom-left corner.
-		sprite = Sprite.Create (url.texture, new Rect(0,0,url.texture.width, url.texture.height), Vector2.zero);
+		// Each read of url.texture makes a new texture, so it is read once.
+		Texture2D texture = url.texture;
+		sprite = Sprite.Create (texture, new Rect(0,0,texture.width, texture.height), Vector2.zero);
 		img.sprite = sprite;
 
 		url.LoadImageIntoTexture(textFb2);
+		url.Dispose();
 		Debug.Log("Working");
 	}
 	

@@ -87,10 +87,11 @@ namespace UnityEngine
 	}
 
 	// No network here: the request is done at once and its texture is a blank placeholder.
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public WWW(string url) { texture = new Texture2D(1, 1, TextureFormat.DXT1, false); }
 		public Texture2D texture { get; }
 		public void LoadImageIntoTexture(Texture2D tex) { }
+		public void Dispose() { }
 	}
 }
