@@ -28,6 +28,8 @@ public static class Program
 				Console.WriteLine(e.Message);
 			}
 		}
+		// As in Unity, PlayerPrefs are written when the game quits.
+		PlayerPrefs.Save();
 	}
 
 	public static void Start()
