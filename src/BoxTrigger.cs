@@ -78,43 +78,43 @@ public class BoxTrigger : MonoBehaviour {
 						switch (tags) {
 						case "HeadEn":
 							_boxTriggerEnemy.EnemyTakeDamage (10,contactPoint2D.point);
-							GameObject a = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							break;
 						case "ArmEn":
 							_boxTriggerEnemy.EnemyTakeDamage (20,contactPoint2D.point);
-							GameObject b= Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							break;
 						case "BodyEn":
 							_boxTriggerEnemy.EnemyTakeDamage (40,contactPoint2D.point);
-							GameObject d = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							break;
 						case "LegEn":
 							_boxTriggerEnemy.EnemyTakeDamage (10,contactPoint2D.point);
-							GameObject f = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							break;
 						case "HandEn":
 							_boxTriggerEnemy.EnemyTakeDamage (10,contactPoint2D.point);
-							GameObject h = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							break;
 						case "FootEn":
 							_boxTriggerEnemy.EnemyTakeDamage (5,contactPoint2D.point);
-							GameObject c = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							break;
 						case "Hammer":
 							_boxTriggerEnemy.EnemyTakeDamage (25,contactPoint2D.point);
-							GameObject j = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							
 							break;
 						case "DoulbeSword":
 							_boxTriggerEnemy.EnemyTakeDamage (25,contactPoint2D.point);
 							
-							GameObject k = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							
 							break;
 						case "Sword":
 							_boxTriggerEnemy.EnemyTakeDamage (40,contactPoint2D.point);
 							
-							GameObject l = Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation) as GameObject;
+							Instantiate (_playerManager._enemyEffect, contactPoint2D.point, transform.rotation);
 							
 							break;
 

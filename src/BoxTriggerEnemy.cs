@@ -60,49 +60,49 @@ public class BoxTriggerEnemy : MonoBehaviour {
 						switch (tag) {
 						case "Head":
 							_enemyManager._boxTrigger.PlayerTakeDamage (5, x.point);		
-				GameObject hiteff1 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+				Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 						
 							break;
 						case "Arm":
 							_enemyManager._boxTrigger.PlayerTakeDamage (10, x.point);
-				GameObject	hiteff2 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+				Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 						
 							break;
 						case "Body":
 							_enemyManager._boxTrigger.PlayerTakeDamage (20, x.point);
 
-					GameObject	hiteff3 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 						
 							break;
 						case "Leg":
 							_enemyManager._boxTrigger.PlayerTakeDamage (10, x.point);
-					GameObject	hiteff4 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 					
 							break;
 						case "Hand":
 							_enemyManager._boxTrigger.PlayerTakeDamage (5, x.point);
-					GameObject	hiteff5 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 					
 							break;
 						case "Foot":
 							// Foot contacts deal 0 damage but still spawn the hit effect.
 							_enemyManager._boxTrigger.PlayerTakeDamage (0, x.point);
-					GameObject	hiteff6 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 					
 							break;
 						case "Hammer":
 							_enemyManager._boxTrigger.PlayerTakeDamage (15, x.point);
-					GameObject	hiteff7 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 					
 							break;
 						case "Sword":
 							_enemyManager._boxTrigger.PlayerTakeDamage (25, x.point);
-					GameObject	hiteff8 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 					
 							break;
 						case "DoulbeSword":
 							_enemyManager._boxTrigger.PlayerTakeDamage (40, x.point);
-					GameObject	hiteff9 = (GameObject)Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
 					
 							break;
 						}

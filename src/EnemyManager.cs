@@ -63,7 +63,7 @@ public class EnemyManager : MonoBehaviour {
 		// The null check keeps later runs from spawning effects after the root is destroyed.
 		if (_rootEnemy != null) {
 			
-			GameObject hiteff2 = (GameObject)Instantiate (_playerEffect, _rootEnemy.transform.position, transform.rotation);
+			Instantiate (_playerEffect, _rootEnemy.transform.position, transform.rotation);
 			Destroy (_rootEnemy);
 		}
 		yield return new WaitForSeconds(2.5f);

@@ -56,32 +56,32 @@ public float WeaponCountDownTime = 30;
                     
                     case "HeadEn":
                         BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        GameObject hitEff1 = (GameObject)Instantiate(HitEffect, x.point, transform.rotation);
+                        Instantiate(HitEffect, x.point, transform.rotation);
 
                         break;
                     case "ArmEn":
                         BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        GameObject hitEff2 = (GameObject)Instantiate(HitEffect, x.point, transform.rotation);
+                        Instantiate(HitEffect, x.point, transform.rotation);
 
                         break;
                     case "BodyEn":
                         BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        GameObject hitEff3 = (GameObject)Instantiate(HitEffect, x.point, transform.rotation);
+                        Instantiate(HitEffect, x.point, transform.rotation);
 
                         break;
                     case "LegEn":
                         BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        GameObject hitEff4 = (GameObject)Instantiate(HitEffect, x.point, transform.rotation);
+                        Instantiate(HitEffect, x.point, transform.rotation);
 
                         break;
                     case "HandEn":
                         BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        GameObject hitEff5 = (GameObject)Instantiate(HitEffect, x.point, transform.rotation);
+                        Instantiate(HitEffect, x.point, transform.rotation);
 
                         break;
                     case "FootEn":
                         BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        GameObject hitEff6 = (GameObject)Instantiate(HitEffect, x.point, transform.rotation);
+                        Instantiate(HitEffect, x.point, transform.rotation);
 
                         break;
                 }
