@@ -35,9 +35,9 @@ public class BoxTriggerEnemy : MonoBehaviour {
 		{
 			// The score popup is optional; with no prefab or no Point component the damage still
 			// applies.
-			GameObject score2 =
+			GameObject clone =
 				Instantiate(_enemyManager._scoreEffect, v, Quaternion.identity) as GameObject;
-			Point point = score2.GetComponent<Point>();
+			Point point = clone.GetComponent<Point>();
 			if (point != null)
 			{
 				point.point = score;
@@ -49,7 +49,7 @@ public class BoxTriggerEnemy : MonoBehaviour {
 		// Every contact point runs the tag loop, so one collision with several contacts deals
 		// damage and spawns effects several times.
 		for (int i = 0; i < collision2D.contacts.Length; i++) {
-			ContactPoint2D x = collision2D.contacts [i];
+			ContactPoint2D contactPoint2D = collision2D.contacts [i];
 
 			
 			if (_enemyManager != null) {
@@ -59,50 +59,50 @@ public class BoxTriggerEnemy : MonoBehaviour {
 					if (collision2D.gameObject.CompareTag (tag)) {
 						switch (tag) {
 						case "Head":
-							_enemyManager._boxTrigger.PlayerTakeDamage (5, x.point);		
-				Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (5, contactPoint2D.point);		
+				Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 						
 							break;
 						case "Arm":
-							_enemyManager._boxTrigger.PlayerTakeDamage (10, x.point);
-				Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (10, contactPoint2D.point);
+				Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 						
 							break;
 						case "Body":
-							_enemyManager._boxTrigger.PlayerTakeDamage (20, x.point);
+							_enemyManager._boxTrigger.PlayerTakeDamage (20, contactPoint2D.point);
 
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 						
 							break;
 						case "Leg":
-							_enemyManager._boxTrigger.PlayerTakeDamage (10, x.point);
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (10, contactPoint2D.point);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 					
 							break;
 						case "Hand":
-							_enemyManager._boxTrigger.PlayerTakeDamage (5, x.point);
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (5, contactPoint2D.point);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 					
 							break;
 						case "Foot":
 							// Foot contacts deal 0 damage but still spawn the hit effect.
-							_enemyManager._boxTrigger.PlayerTakeDamage (0, x.point);
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (0, contactPoint2D.point);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 					
 							break;
 						case "Hammer":
-							_enemyManager._boxTrigger.PlayerTakeDamage (15, x.point);
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (15, contactPoint2D.point);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 					
 							break;
 						case "Sword":
-							_enemyManager._boxTrigger.PlayerTakeDamage (25, x.point);
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (25, contactPoint2D.point);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 					
 							break;
 						case "DoulbeSword":
-							_enemyManager._boxTrigger.PlayerTakeDamage (40, x.point);
-					Instantiate (_enemyManager._playerEffect, x.point, transform.rotation);
+							_enemyManager._boxTrigger.PlayerTakeDamage (40, contactPoint2D.point);
+					Instantiate (_enemyManager._playerEffect, contactPoint2D.point, transform.rotation);
 					
 							break;
 						}

@@ -75,9 +75,9 @@ public class GUIManager : MonoBehaviour
         //Bật tắt nếu quảng cáo nề mới
         if (More_New != null)
         {
-            int isRandom = UtilsGame.getRandom(1, 10);
+            int random = UtilsGame.getRandom(1, 10);
             // The promo button is shown when the random value is even.
-            More_New.SetActive(isRandom % 2 == 0);
+            More_New.SetActive(random % 2 == 0);
         }
         //ĐẶt level người chơi
         if (txt_level != null)
@@ -99,16 +99,16 @@ public class GUIManager : MonoBehaviour
             {
                 if (GameObject.Find("Canvas").transform.Find("dia_rate") != null)
                 {
-                    var showPause = GameObject.Find("Canvas").transform.Find("dia_rate").gameObject;
-                    if (showPause != null)
+                    var showRate = GameObject.Find("Canvas").transform.Find("dia_rate").gameObject;
+                    if (showRate != null)
                     {
-                        if (showPause.activeSelf)
+                        if (showRate.activeSelf)
                         {
-                            showPause.SetActive(false);
+                            showRate.SetActive(false);
                         }
                         else
                         {
-                            showPause.SetActive(true);
+                            showRate.SetActive(true);
 
                         }
                     }
@@ -118,16 +118,16 @@ public class GUIManager : MonoBehaviour
             {
                 if (GameObject.Find("EasyTouchControlsCanvas").transform.Find("dia_rate") != null)
                 {
-                    var showPause = GameObject.Find("EasyTouchControlsCanvas").transform.Find("dia_rate").gameObject;
-                    if (showPause != null)
+                    var showRate = GameObject.Find("EasyTouchControlsCanvas").transform.Find("dia_rate").gameObject;
+                    if (showRate != null)
                     {
-                        if (showPause.activeSelf)
+                        if (showRate.activeSelf)
                         {
-                            showPause.SetActive(false);
+                            showRate.SetActive(false);
                         }
                         else
                         {
-                            showPause.SetActive(true);
+                            showRate.SetActive(true);
                         }
                     }
                 }
@@ -465,10 +465,10 @@ public class GUIManager : MonoBehaviour
     {
         if (GameObject.Find("Canvas").transform.Find("dia_shop") != null)
         {
-            var shopHomeHome = GameObject.Find("Canvas").transform.Find("dia_shop").gameObject;
-            if (shopHomeHome != null)
+            var shopHome = GameObject.Find("Canvas").transform.Find("dia_shop").gameObject;
+            if (shopHome != null)
             {
-                shopHomeHome.SetActive(false);
+                shopHome.SetActive(false);
             }
         }
 

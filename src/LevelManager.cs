@@ -31,7 +31,7 @@ public class LevelManager : MonoBehaviour
 
     public bool isEndHeartEnemy()
     {
-        bool flag = false;
+        bool isEnd = false;
 
         _levelSelect = getLevelSelect();
         if (_levelSelect != null)
@@ -40,10 +40,10 @@ public class LevelManager : MonoBehaviour
             // the current level, this stays false.
             if (_levelSelect.transform.childCount <= 0)
             {
-                flag = true;
+                isEnd = true;
             }
         }
-        return flag;  
+        return isEnd;  
     }
 
     public void resetLevel()
@@ -128,15 +128,15 @@ public class LevelManager : MonoBehaviour
         if(_managerLevel != null)
         {
             int leng = _managerLevel.Count;
-            GameObject loevelSelect = null;
+            GameObject levelSelect = null;
             for (int i = 0; i < leng; i++)
             {
                 if (i == (UserEmpty.level - 1))
                 {
-                    loevelSelect = (GameObject)_managerLevel[i];
+                    levelSelect = (GameObject)_managerLevel[i];
                 }
             }
-            return loevelSelect;
+            return levelSelect;
         }
         else
         {

@@ -11,19 +11,19 @@ public class PartManager : MonoBehaviour {
         // Collected once at start, so bodies added later are not switched.
         _rb = gameObject.GetComponentsInChildren<Rigidbody2D>();
 
-        foreach (GameObject playership in Items)
+        foreach (GameObject item in Items)
         {
 
-            playership.SetActive(false);
+            item.SetActive(false);
 
         }
     }
     void UsedItem()
     {
-        foreach (GameObject playership in Items)
+        foreach (GameObject item in Items)
         {
 
-            playership.SetActive(true);
+            item.SetActive(true);
 
         }
     }

@@ -45,7 +45,7 @@ public float WeaponCountDownTime = 30;
         foreach (string tag in Tags)
         {
             // Throws if a collision reports no contact points. Only the first contact is used.
-            ContactPoint2D x = collision2D.contacts[0];
+            ContactPoint2D contactPoint2D = collision2D.contacts[0];
             if (collision2D.gameObject.tag == tag)
             {
 
@@ -55,33 +55,33 @@ public float WeaponCountDownTime = 30;
                 {
                     
                     case "HeadEn":
-                        BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        Instantiate(HitEffect, x.point, transform.rotation);
+                        BoxTriggerEnemy.EnemyTakeDamage(Damage, contactPoint2D.point);
+                        Instantiate(HitEffect, contactPoint2D.point, transform.rotation);
 
                         break;
                     case "ArmEn":
-                        BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        Instantiate(HitEffect, x.point, transform.rotation);
+                        BoxTriggerEnemy.EnemyTakeDamage(Damage, contactPoint2D.point);
+                        Instantiate(HitEffect, contactPoint2D.point, transform.rotation);
 
                         break;
                     case "BodyEn":
-                        BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        Instantiate(HitEffect, x.point, transform.rotation);
+                        BoxTriggerEnemy.EnemyTakeDamage(Damage, contactPoint2D.point);
+                        Instantiate(HitEffect, contactPoint2D.point, transform.rotation);
 
                         break;
                     case "LegEn":
-                        BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        Instantiate(HitEffect, x.point, transform.rotation);
+                        BoxTriggerEnemy.EnemyTakeDamage(Damage, contactPoint2D.point);
+                        Instantiate(HitEffect, contactPoint2D.point, transform.rotation);
 
                         break;
                     case "HandEn":
-                        BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        Instantiate(HitEffect, x.point, transform.rotation);
+                        BoxTriggerEnemy.EnemyTakeDamage(Damage, contactPoint2D.point);
+                        Instantiate(HitEffect, contactPoint2D.point, transform.rotation);
 
                         break;
                     case "FootEn":
-                        BoxTriggerEnemy.EnemyTakeDamage(Damage, x.point);
-                        Instantiate(HitEffect, x.point, transform.rotation);
+                        BoxTriggerEnemy.EnemyTakeDamage(Damage, contactPoint2D.point);
+                        Instantiate(HitEffect, contactPoint2D.point, transform.rotation);
 
                         break;
                 }
