@@ -923,11 +923,9 @@ public class GUIManager : MonoBehaviour
         WWW url = new WWW("https://graph.facebook.com/" + UserEmpty.ID + "/picture?type=large");
         Texture2D textFb2 = new Texture2D(128, 128, TextureFormat.DXT1, false);
         yield return url;
-        Sprite sprite = new Sprite();
         // Each read of url.texture makes a new texture, so it is read once.
         Texture2D texture = url.texture;
-        sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0)); //Provide coordinates
-        img.sprite = sprite;
+        img.sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), Vector2.zero); //Provide coordinates
         url.LoadImageIntoTexture(textFb2);
         url.Dispose();
         Debug.Log("Working");

@@ -18,6 +18,6 @@ public class RotateAround : MonoBehaviour
     void Update()
     {
         // StartPoint must be assigned, or this throws every frame.
-        transform.RotateAround(StartPoint.transform.position, new Vector3(0, 0, 1), Angle * Time.deltaTime);
+        transform.RotateAround(StartPoint.transform.position, Vector3.forward, Angle * Time.deltaTime);
     }
 }

@@ -38,7 +38,6 @@ public class UtilsGame : MonoBehaviour {
 	public static int initTimer()
 	{
 		// Adds 6 per level, e.g. level 5 gives 60 + 30 = 90.
-		int countTime = 60 + UserEmpty.level*6;
-		return countTime;
+		return 60 + UserEmpty.level*6;
 	}
 }

@@ -71,12 +71,10 @@ public class Winner : MonoBehaviour {
 		Texture2D textFb2 = new Texture2D(128, 128, TextureFormat.DXT1, false);
 		yield return url;
 		       
-		Sprite sprite = new Sprite();
 		// The sprite spans the whole downloaded texture, with its pivot at the bottom-left corner.
 		// Each read of url.texture makes a new texture, so it is read once.
 		Texture2D texture = url.texture;
-		sprite = Sprite.Create (texture, new Rect(0,0,texture.width, texture.height), Vector2.zero);
-		img.sprite = sprite;
+		img.sprite = Sprite.Create (texture, new Rect(0,0,texture.width, texture.height), Vector2.zero);
 
 		url.LoadImageIntoTexture(textFb2);
 		url.Dispose();
