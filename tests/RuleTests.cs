@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// The rules that the jobs rest on.
+// The rules that play rests on.
 public class RuleTests
 {
 	[Fact]

@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// One test a job of the plan, played from the start command's scenes.
-public class JobTests
+// What a player does, played from the start command's scenes.
+public class PlayTests
 {
 	[Fact]
 	public void Start_NewAccountIsRememberedAndALaterDayGivesTheBonusOnce()
