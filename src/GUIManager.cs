@@ -203,10 +203,10 @@ public class GUIManager : MonoBehaviour
         {
             if (UserEmpty.isLogin)
             {
-                var txtAvatar = GameObject.Find("avatar").gameObject.GetComponent<Image>();
-                if (txtAvatar != null)
+                var imgAvatar = GameObject.Find("avatar").gameObject.GetComponent<Image>();
+                if (imgAvatar != null)
                 {
-                    StartCoroutine(GetTexture(txtAvatar));
+                    StartCoroutine(GetTexture(imgAvatar));
                 }
                 var txtUsername = GameObject.Find("username").gameObject.GetComponent<Text>();
                 if (txtUsername != null)
